@@ -249,7 +249,8 @@ namespace Microsoft.SmallBasic.Library
 
     /// <summary>
     /// Removes all text and buttons. They are not disposed, since the button whose click handler
-    /// calls this is still at work.
+    /// calls this is still at work, and the window takes back the focus that button had, so the
+    /// keys pressed next still reach the window.
     /// </summary>
     public static void Clear()
     {
