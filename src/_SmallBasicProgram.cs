@@ -117,7 +117,9 @@ internal sealed class _SmallBasicProgram
     }
     else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive)((Microsoft.SmallBasic.Library.Primitive)_SmallBasicProgram.button_pressed==_SmallBasicProgram.button_cancel_settings)))
     {
-      // Cancel writes nothing to the file and only returns to the main window.
+      // Cancel writes nothing to the file. It reloads the saved mappings, so keys set since the page
+      // opened are dropped, and returns to the main window.
+      _SmallBasicProgram.loadsettings();
       _SmallBasicProgram.drawmainwindow();
     }
   }

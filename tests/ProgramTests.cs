@@ -82,6 +82,9 @@ public sealed class ProgramTests
       ProgramTests.Click(form, "Cancel", 0);
       Xunit.Assert.Equal(new[] { "s", "a", "d", "w" }, System.IO.File.ReadAllLines(ProgramTests.mapFile));
       Xunit.Assert.Equal(new[] { "Hand gesture recogination system", "Run", "Settings" }, ProgramTests.Texts(form));
+      // The cancelled key is not shown when the page opens again.
+      ProgramTests.Click(form, "Settings", 0);
+      Xunit.Assert.Equal("Up:           w", form.Controls[6].Text);
     });
   }
 
