@@ -1,5 +1,5 @@
 /// <summary>
-/// The rules of the Small Basic library replacement that the program's jobs rest on.
+/// The rules of the Small Basic library replacement that the program rests on.
 /// </summary>
 public sealed class LibraryRuleTests
 {
